@@ -133,7 +133,7 @@ public class GameManager : MonoBehaviour
 
     public string RanndomName()
     {
-        return Static.name1[UnityEngine.Random.Range(0, Static.name1.Length)] + Static.name2[UnityEngine.Random.Range(0, Static.name1.Length)];
+        return Static.name1[UnityEngine.Random.Range(0, Static.name1.Length)] + Static.name2[UnityEngine.Random.Range(0, Static.name2.Length)];
     }
     public SetHero MakeElseHero()
     {
@@ -1635,7 +1635,7 @@ public class GameManager : MonoBehaviour
             updateJin(-12000);
             downShowText.text = downShowText.text + "\n" + noti;
             popup(noti);
-            notice2(noti);
+            StartCoroutine(notice2(noti));
         }
         else
         {
