@@ -31,7 +31,10 @@ public static class Program
         string line;
         while (!EngineLoop.quitRequested && (line = Console.ReadLine()) != null)
         {
-            Console.WriteLine("> " + line);
+            if (Console.IsInputRedirected)
+            {
+                Console.WriteLine("> " + line);
+            }
             Run(line.Trim());
         }
         return 0;
