@@ -164,9 +164,13 @@ public static class Program
 
     static string Name(Color c)
     {
-        if (c.Equals(Color.white) || c.Equals(Color.black))
+        if (c.Equals(Color.white))
         {
-            return c.Equals(Color.white) ? "white" : "black";
+            return "white";
+        }
+        if (c.Equals(Color.black))
+        {
+            return "black";
         }
         return "#" + string.Concat(new[] { c.r, c.g, c.b }.Select(v => ((int)Math.Round(v * 255)).ToString("X2")));
     }
