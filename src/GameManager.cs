@@ -252,7 +252,7 @@ public class GameManager : MonoBehaviour
     }
     public string moushiString()
     {
-        switch (UnityEngine.Random.Range(0, 5))
+        switch (UnityEngine.Random.Range(0, 7))
         {
             case 0:
                 return " 使用火攻之法，击溃 ";
@@ -274,7 +274,7 @@ public class GameManager : MonoBehaviour
     }
     public string beimoushiString()
     {
-        switch (UnityEngine.Random.Range(0, 5))
+        switch (UnityEngine.Random.Range(0, 7))
         {
             case 0:
                 return " 使用火攻之法，击溃";

@@ -25,7 +25,7 @@ public class Notification : MonoBehaviour {
 		// вешаем как дочерний объект на панель уведомлений
 		newNotif.transform.SetParent(parent.transform, false);
 		// подстроить размер 
-		newNotif.transform.localScale = parent.transform.localScale;
+		newNotif.transform.localScale = Vector3.one;
 		// цвет фона
 		newNotif.GetComponent<Image>().color = bgColor;
 		// подтягиваем дочерние элементы в удобном виде

@@ -220,6 +220,8 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static Vector3 one { get { return new Vector3(1, 1, 1); } }
+
         public static implicit operator Vector3(Vector2 v)
         {
             return new Vector3(v.x, v.y);
