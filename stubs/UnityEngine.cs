@@ -140,7 +140,7 @@ namespace UnityEngine
     public class Transform : Component
     {
         public Vector3 position;
-        public Vector3 localScale = new Vector3(1, 1, 1);
+        public Vector3 localScale = Vector3.one;
         internal List<Transform> children = new List<Transform>();
 
         public Transform parent { get; internal set; }
