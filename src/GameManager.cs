@@ -138,7 +138,7 @@ public class GameManager : MonoBehaviour
     public SetHero MakeElseHero()
     {
         // Every new hero grows the container by 170 units of height so the list can scroll to it.
-        SetHero s = Instantiate(heroPrefab, myheromon).GetComponent<SetHero>() as SetHero;
+        SetHero s = Instantiate(heroPrefab, myheromon).GetComponent<SetHero>();
         s.InitHero(RanndomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
         s.isMyHero = true;
         myheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, myheromon.sizeDelta.y + 170);
@@ -146,7 +146,7 @@ public class GameManager : MonoBehaviour
     }
     public SetHero MakeAHero(string _name, string _type, int _num)
     {
-        SetHero s = Instantiate(heroPrefab, myheromon).GetComponent<SetHero>() as SetHero;
+        SetHero s = Instantiate(heroPrefab, myheromon).GetComponent<SetHero>();
         s.InitHero(_name, _type, _num);
         s.isMyHero = true;
         myheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, myheromon.sizeDelta.y + 170);
@@ -155,7 +155,7 @@ public class GameManager : MonoBehaviour
     //make thathero
     public SetHero MakeAThatElseHero()
     {
-        SetHero s = Instantiate(heroPrefab, thatheromon).GetComponent<SetHero>() as SetHero;
+        SetHero s = Instantiate(heroPrefab, thatheromon).GetComponent<SetHero>();
         s.InitHero(RanndomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
         s.isMyHero = false;
         thatheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, thatheromon.sizeDelta.y + 170);
@@ -163,7 +163,7 @@ public class GameManager : MonoBehaviour
     }
     public SetHero MakeAThatHero(string _name, string _type, int _num)
     {
-        SetHero s = Instantiate(heroPrefab, thatheromon).GetComponent<SetHero>() as SetHero;
+        SetHero s = Instantiate(heroPrefab, thatheromon).GetComponent<SetHero>();
         s.InitHero(_name, _type, _num);
         s.isMyHero = false;
         thatheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, thatheromon.sizeDelta.y + 170);

@@ -21,7 +21,7 @@ public class Notification : MonoBehaviour {
 		// играем звук
 		this.gameObject.GetComponent<AudioSource>().PlayOneShot(sound);
 		// создаем игровой объект по префабру
-		GameObject newNotif = Instantiate (style) as GameObject;
+		GameObject newNotif = Instantiate (style);
 		// вешаем как дочерний объект на панель уведомлений
 		newNotif.transform.SetParent(parent.transform, false);
 		// подстроить размер 
