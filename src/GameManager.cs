@@ -131,7 +131,7 @@ public class GameManager : MonoBehaviour
     public Text endreason;
     public GameObject yinhangpanel;
 
-    public string RanndomName()
+    public string RandomName()
     {
         return Static.name1[UnityEngine.Random.Range(0, Static.name1.Length)] + Static.name2[UnityEngine.Random.Range(0, Static.name2.Length)];
     }
@@ -139,7 +139,7 @@ public class GameManager : MonoBehaviour
     {
         // Every new hero grows the container by 170 units of height so the list can scroll to it.
         SetHero s = Instantiate(heroPrefab, myheromon).GetComponent<SetHero>();
-        s.InitHero(RanndomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
+        s.InitHero(RandomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
         s.isMyHero = true;
         myheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, myheromon.sizeDelta.y + 170);
         return s;
@@ -156,7 +156,7 @@ public class GameManager : MonoBehaviour
     public SetHero MakeAThatElseHero()
     {
         SetHero s = Instantiate(heroPrefab, thatheromon).GetComponent<SetHero>();
-        s.InitHero(RanndomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
+        s.InitHero(RandomName(), "WuJiang", UnityEngine.Random.Range(66, 97));
         s.isMyHero = false;
         thatheromon.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, thatheromon.sizeDelta.y + 170);
         return s;
@@ -188,7 +188,7 @@ public class GameManager : MonoBehaviour
     /// The arrow is parked before the hero is destroyed, so it is not left sitting on a removed
     /// object. The selection is then cleared and unlocked for the next pick.
     /// </summary>
-    public void DestoryHero(SetHero setHero)
+    public void DestroyHero(SetHero setHero)
     {
         HideJiantou();
         Destroy(setHero.gameObject);

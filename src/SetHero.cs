@@ -59,13 +59,13 @@ public class SetHero : MonoBehaviour
         {
             string won = mine._type == "WuJiang" ? gameManager.wujiangString() : gameManager.moushiString();
             gameManager.downShowText.text = gameManager.downShowText.text + "\n" + mine.HeroName.text + won + that.HeroName.text;
-            gameManager.DestoryHero(that);
+            gameManager.DestroyHero(that);
         }
         else
         {
             string lost = that._type == "WuJiang" ? gameManager.beiwujiangString() : gameManager.beimoushiString();
             gameManager.downShowText.text = gameManager.downShowText.text + "\n" + mine.HeroName.text + " 被 " + that.HeroName.text + lost;
-            gameManager.DestoryHero(mine);
+            gameManager.DestroyHero(mine);
         }
     }
 }

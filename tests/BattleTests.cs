@@ -63,7 +63,7 @@ public class BattleTests : SceneTest
     {
         GameManager game = Game();
         UnityEngine.Random.InitState(1);
-        string[] names = Enumerable.Range(0, 400).Select(i => game.RanndomName()).ToArray();
+        string[] names = Enumerable.Range(0, 400).Select(i => game.RandomName()).ToArray();
         Assert.All(Static.name2, part => Assert.Contains(names, n => n.EndsWith(part)));
         Assert.All(Static.name1, part => Assert.Contains(names, n => n.StartsWith(part)));
     }
