@@ -350,13 +350,13 @@ public class GameManager : MonoBehaviour
         int num = UnityEngine.Random.Range(0, Static.HeroName.Length - 1);
         // Recruit gear level is (day - 184) / 8 plus 0..1 in integer division. It is negative
         // before day 184, which lowers the power bonus below the table value.
-        int aijiajia = ((yearnum - 184) / 8 + UnityEngine.Random.Range(0, 2));
-        int aijiawuqi = ((yearnum - 184) / 8 + UnityEngine.Random.Range(0, 2));
-        int jia = 0;
-        // Each level is capped at 9 for the power bonus, and each point of jia adds 3 power. For
-        // example, levels 4 and 5 give jia 9, which adds 27.
-        if (aijiajia < 10) { jia += aijiajia; } else { jia += 9; }
-        if (aijiawuqi < 10) { jia += aijiawuqi; } else { jia += 9; }
+        int jiaLevel = ((yearnum - 184) / 8 + UnityEngine.Random.Range(0, 2));
+        int wuqiLevel = ((yearnum - 184) / 8 + UnityEngine.Random.Range(0, 2));
+        int gearLevels = 0;
+        // Each level is capped at 9 for the power bonus, and each point of gearLevels adds 3
+        // power. For example, levels 4 and 5 give gearLevels 9, which adds 27.
+        if (jiaLevel < 10) { gearLevels += jiaLevel; } else { gearLevels += 9; }
+        if (wuqiLevel < 10) { gearLevels += wuqiLevel; } else { gearLevels += 9; }
         SetHero s;
         // On difficulty 1 a name already used on either side gives a random-named "WuJiang" with
         // power 66..96. That hero gets no table stats and no gear bonus.
@@ -366,13 +366,13 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            s = MakeAHero(Static.HeroName[num], NiCaiWuY(num), wujiangnum(num) + (3 * jia));
+            s = MakeAHero(Static.HeroName[num], NiCaiWuY(num), wujiangnum(num) + (3 * gearLevels));
         }
         // A level of 10 or more is stored as exactly 10, and the label switches to a named
         // top-tier item. Levels below 10 show a numbered grade.
-        if (aijiajia < 10)
+        if (jiaLevel < 10)
         {
-            s.jia = aijiajia;
+            s.jia = jiaLevel;
             if (s._type == "WuJiang")
             {
                 s.HeroEquip.text = "(" + s.jia + "级盔甲）";
@@ -394,9 +394,9 @@ public class GameManager : MonoBehaviour
                 s.HeroEquip.text = "(" + moushijia();
             }
         }
-        if (aijiawuqi < 10)
+        if (wuqiLevel < 10)
         {
-            s.wuqi = aijiawuqi;
+            s.wuqi = wuqiLevel;
             if (s._type == "WuJiang")
             {
                 s.HeroWeapen.text = "(" + s.wuqi + "级长枪）";
@@ -436,19 +436,19 @@ public class GameManager : MonoBehaviour
         else
         if (i < 90)
         {
-            bool s = GaoYiGe();
-            bool t = GaoYiGe();
-            if (!s && !t)
+            bool first = GaoYiGe();
+            bool second = GaoYiGe();
+            if (!first && !second)
             {
                 downShowText.text = downShowText.text + "\n谁都没招募到";
             }
         }
         else
         {
-            bool j = GaoYiGe();
-            bool k1 = GaoYiGe();
-            bool l = GaoYiGe();
-            if (!j && !k1 && !l)
+            bool first = GaoYiGe();
+            bool second = GaoYiGe();
+            bool third = GaoYiGe();
+            if (!first && !second && !third)
             { downShowText.text = downShowText.text + "\n谁都没招募到"; }
         }
     }
@@ -2119,13 +2119,13 @@ public class GameManager : MonoBehaviour
         int num = UnityEngine.Random.Range(0, Static.HeroName.Length - 1);
         // Enemy gear levels use /6 where recruits use /8, so enemies reach the top gear tier
         // earlier. For example, day 220 gives 36/6 = 6 plus 0..1.
-        int aijiajia = ((yearnum - 184) / 6 + UnityEngine.Random.Range(0, 2));
-        int aijiawuqi = ((yearnum - 184) / 6 + UnityEngine.Random.Range(0, 2));
-        int jia = 0;
-        // Each gear level is capped at 9 before it goes into the stat bonus, so the bonus jia is
+        int jiaLevel = ((yearnum - 184) / 6 + UnityEngine.Random.Range(0, 2));
+        int wuqiLevel = ((yearnum - 184) / 6 + UnityEngine.Random.Range(0, 2));
+        int gearLevels = 0;
+        // Each gear level is capped at 9 before it goes into the stat bonus, so gearLevels is
         // at most 18 and adds at most 54 power.
-        if (aijiajia < 10) { jia += aijiajia; } else { jia += 9; }
-        if (aijiawuqi < 10) { jia += aijiawuqi; } else { jia += 9; }
+        if (jiaLevel < 10) { gearLevels += jiaLevel; } else { gearLevels += 9; }
+        if (wuqiLevel < 10) { gearLevels += wuqiLevel; } else { gearLevels += 9; }
         SetHero s;
         // On difficulty 1 a duplicate name is replaced by a random "WuJiang" hero, so names do not
         // repeat across both sides. On any other difficulty duplicates are allowed.
@@ -2135,11 +2135,11 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            s = MakeAThatHero(Static.HeroName[num], NiCaiWuY(num), wujiangnum(num) + (3 * jia));
+            s = MakeAThatHero(Static.HeroName[num], NiCaiWuY(num), wujiangnum(num) + (3 * gearLevels));
         }
-        if (aijiajia < 10)
+        if (jiaLevel < 10)
         {
-            s.jia = aijiajia;
+            s.jia = jiaLevel;
             if (s._type == "WuJiang")
             {
                 s.HeroEquip.text = "(" + s.jia + "级盔甲）";
@@ -2161,9 +2161,9 @@ public class GameManager : MonoBehaviour
                 s.HeroEquip.text = "(" + moushijia();
             }
         }
-        if (aijiawuqi < 10)
+        if (wuqiLevel < 10)
         {
-            s.wuqi = aijiawuqi;
+            s.wuqi = wuqiLevel;
             if (s._type == "WuJiang")
             {
                 s.HeroWeapen.text = "(" + s.wuqi + "级长枪）";
