@@ -1826,7 +1826,6 @@ public class GameManager : MonoBehaviour
         int num = UnityEngine.Random.Range(0, 100) + (yearnum - 180) * 20;
         myArmyNum -= num;
         myArmyText.text = "我军人数： " + myArmyNum;
-        string noti = downShowText.text;
         // A negative count ends the game with an empty reason. Exactly 0 still counts as alive and
         // gets the low-troops warning.
         if (myArmyNum < 0)
@@ -1835,13 +1834,13 @@ public class GameManager : MonoBehaviour
         }
         else if (myArmyNum < 800)
         {
-            downShowText.text = noti + "\n" + "军队人数阵亡 " + num + " 人" +
+            downShowText.text = downShowText.text + "\n" + "军队人数阵亡 " + num + " 人" +
                 " 剩余 " + myArmyNum + " 人" +
                 "  士兵数量不足，请尽快征兵！！！";
         }
         else
         {
-            downShowText.text = noti + "\n" + "军队人数阵亡 " + num + " 人";
+            downShowText.text = downShowText.text + "\n" + "军队人数阵亡 " + num + " 人";
         }
         // Each battle line grows the log box by 82 units. Once it is taller than 500, the text is
         // slid up by the same 82 so the newest line stays in view.
@@ -1858,8 +1857,7 @@ public class GameManager : MonoBehaviour
         {
             UpDateAHero(myheromon.GetChild(i).GetComponent<SetHero>());
         }
-        string noti = downShowText.text;
-        downShowText.text = noti + "\n我军将领装备提升了！";
+        downShowText.text = downShowText.text + "\n我军将领装备提升了！";
     }
     public void UpDateAHero(SetHero setHero)
     {
